@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Reflection;
 using System.Windows.Forms;
-using Prism.Ioc;
 using CalroVex.AppCommonBootstrapper;
 using CalroVex.CommonComponents.General.InitFileWrapper;
 using CalroVex.CommonComponents.ResultsHandler;

@@ -1,4 +1,3 @@
-using Prism.Ioc;
 using CalroVex.AppCommonBootstrapper;
 using CalroVex.Utils;
 

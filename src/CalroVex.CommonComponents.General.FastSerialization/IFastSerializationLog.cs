@@ -1,0 +1,7 @@
+namespace CalroVex.CommonComponents.General.FastSerialization
+{
+    public interface IFastSerializationLog
+    {
+        void Log(string message);
+    }
+}

@@ -1,0 +1,6 @@
+namespace CalroVex.CommonComponents.General.InitFileWrapper
+{
+    public enum UserLevels
+    {
+    }
+}

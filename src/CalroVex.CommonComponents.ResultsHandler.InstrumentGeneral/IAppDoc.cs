@@ -1,0 +1,6 @@
+namespace CalroVex.CommonComponents.ResultsHandler.InstrumentGeneral
+{
+    public interface IAppDoc
+    {
+    }
+}

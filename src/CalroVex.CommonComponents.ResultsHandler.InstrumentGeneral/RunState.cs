@@ -1,0 +1,8 @@
+namespace CalroVex.CommonComponents.ResultsHandler.InstrumentGeneral
+{
+    public enum RunState
+    {
+        Idle,
+        Running
+    }
+}

@@ -1,0 +1,6 @@
+namespace CalroVex.CommonComponents.ResultsHandler.Results
+{
+    public class ResultsFile
+    {
+    }
+}

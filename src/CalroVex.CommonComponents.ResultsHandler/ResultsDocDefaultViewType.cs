@@ -1,0 +1,7 @@
+namespace CalroVex.CommonComponents.ResultsHandler
+{
+    public enum ResultsDocDefaultViewType
+    {
+        TableView
+    }
+}

@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace CalroVex.CommonComponents.Variables.Converters
+{
+    public interface ISupportUnitPrefOverrides
+    {
+        List<ConverterOverride> GetUnitsPrefOverride();
+    }
+}

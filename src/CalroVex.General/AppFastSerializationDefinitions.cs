@@ -1,0 +1,7 @@
+namespace CalroVex.General
+{
+    public enum AppFastSerializationDefinitions
+    {
+        HistoryViewProps
+    }
+}

@@ -1,0 +1,7 @@
+namespace CalroVex.General
+{
+    public interface IAppViewFactory
+    {
+        IAppViewSettings CreateViewSettings(AppViewType viewType);
+    }
+}

@@ -1,0 +1,6 @@
+namespace CalroVex.General
+{
+    public interface IUndoRedoCommand
+    {
+    }
+}

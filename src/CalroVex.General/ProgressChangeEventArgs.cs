@@ -1,0 +1,8 @@
+using System;
+
+namespace CalroVex.General
+{
+    public class ProgressChangeEventArgs : EventArgs
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace CalroVex.MercuryCommonApplicationService
+{
+    public interface IApplicationService
+    {
+    }
+}

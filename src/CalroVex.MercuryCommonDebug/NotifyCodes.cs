@@ -1,0 +1,7 @@
+namespace CalroVex.MercuryCommonDebug
+{
+    public enum NotifyCodes : ushort
+    {
+        OtherNoCode
+    }
+}

@@ -1,0 +1,6 @@
+namespace CalroVex.MercuryCommonHistoryService
+{
+    public class HistoryService : IHistoryService
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace CalroVex.MercuryCommonInstrumentService
+{
+    public interface IMercuryInstrument
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace CalroVex.PublicInterfaces.Results.Enums
+{
+    public enum AppDocType
+    {
+        History
+    }
+}

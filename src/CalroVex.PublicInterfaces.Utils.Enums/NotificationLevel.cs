@@ -1,0 +1,10 @@
+namespace CalroVex.PublicInterfaces.Utils.Enums
+{
+    public enum NotificationLevel
+    {
+        Debug,
+        Information,
+        Warning,
+        Error
+    }
+}

@@ -1,0 +1,6 @@
+namespace CalroVex.Utils
+{
+    public interface IDockCntrl
+    {
+    }
+}

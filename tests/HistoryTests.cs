@@ -12,7 +12,7 @@ namespace CalroVex.AppCommonContainer.Tests
     {
         private readonly List<string> _logged = new List<string>();
 
-        public void Log(string message) => _logged.Add(message);
+        void IFastSerializationLog.Log(string message) => _logged.Add(message);
 
         private class View : IAppView
         {

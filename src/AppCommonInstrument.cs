@@ -223,11 +223,10 @@ namespace CalroVex.AppCommonContainer
             // file name exactly.
             string rd = "CalroVex.AppCommonContainer.ConverterOverrideList.xml";
             // The stream is null when no resource with that name is embedded.
-            var stream = Assembly.GetExecutingAssembly().GetManifestResourceStream(rd);
-
-
-            converters = ConverterManager.Instance.GetConverterOderList(stream);
-
+            using (var stream = Assembly.GetExecutingAssembly().GetManifestResourceStream(rd))
+            {
+                converters = ConverterManager.Instance.GetConverterOderList(stream);
+            }
 
             return converters;
         }

@@ -42,9 +42,9 @@ namespace CalroVex.AppCommonContainer
                             }
                             catch (Exception e)
                             {
-                                // Only the inner exception's text is kept, so a failure without an
-                                // inner exception gives an empty detail.
-                                throw (new Exception($"Prism Bootstrapper.Run() Failed: {e.InnerException}"));
+                                // The detail is the inner exception's text, else the failure's own;
+                                // the failure is attached as inner.
+                                throw (new Exception($"Prism Bootstrapper.Run() Failed: {e.InnerException ?? e}", e));
                             }
                             // Init runs only after Run succeeds; a throw from Run skips it.
                             _theBootstrapper.Init();
@@ -65,7 +65,7 @@ namespace CalroVex.AppCommonContainer
                         }
                         catch (Exception e)
                         {
-                            throw (new Exception($"Prism Bootstrapper.Run() Failed: {e.InnerException}"));
+                            throw (new Exception($"Prism Bootstrapper.Run() Failed: {e.InnerException ?? e}", e));
                         }
                         _theBootstrapper.Init();
 

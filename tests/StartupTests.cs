@@ -94,6 +94,12 @@ namespace CalroVex.AppCommonContainer.Tests
                 var failing = new RecordingBootstrapper { RunFailure = new ModuleTypeLoaderNotFoundException("Results", "no loader") };
                 var e = Assert.Throws<Exception>(() => BootstrapperSingleton.TheBootstrapper = failing);
                 Assert.Equal("Prism ModuleTypeLoaderNotFoundException: Module = Results", e.Message);
+
+                Reset(app);
+                var cause = new InvalidOperationException("no shell");
+                e = Assert.Throws<Exception>(() => BootstrapperSingleton.TheBootstrapper = new RecordingBootstrapper { RunFailure = cause });
+                Assert.StartsWith("Prism Bootstrapper.Run() Failed: System.InvalidOperationException: no shell", e.Message);
+                Assert.Same(cause, e.InnerException);
             }
             finally
             {
@@ -115,6 +121,12 @@ namespace CalroVex.AppCommonContainer.Tests
             e = Assert.Throws<Exception>(() => BootstrapperSingleton.TheBootstrapper = failing);
             Assert.Equal("Prism Bootstrapper.Run() Failed: System.ArgumentException: cause", e.Message);
             Assert.Null(failing.InitThread);
+
+            Reset();
+            var cause = new InvalidOperationException("no shell");
+            e = Assert.Throws<Exception>(() => BootstrapperSingleton.TheBootstrapper = new RecordingBootstrapper { RunFailure = cause });
+            Assert.StartsWith("Prism Bootstrapper.Run() Failed: System.InvalidOperationException: no shell", e.Message);
+            Assert.Same(cause, e.InnerException);
         }
 
         [Fact]

@@ -99,8 +99,7 @@ namespace CalroVex.AppCommonContainer
         public virtual bool HandlesToolWindow(string key)
         {
             // Only the history table properties key is handled, and it must match this exact case.
-            bool result = key == "HistoryTableProperties";
-            return result;
+            return key == "HistoryTableProperties";
         }
 
         /// <summary>
@@ -136,9 +135,7 @@ namespace CalroVex.AppCommonContainer
         }
         public virtual bool CanCloseToolWindow(IDockCntrl control)
         {
-            bool result = true;
-
-            return result;
+            return true;
         }
 
         #endregion ToolWindows

@@ -194,16 +194,11 @@ namespace CalroVex.AppCommonContainer
         #region Menu and UI handling
 
         /// <summary>
-        /// No document-specific tweak is applied; result starts false, so the base class always
-        /// decides.
+        /// No document-specific tweak is applied, so the base class always decides.
         /// </summary>
         public override bool TweakMenuItem(MenuItemWrapper mi)
         {
-            bool result = false;
-            if (!result)
-                result = base.TweakMenuItem(mi);
-
-            return (result);
+            return base.TweakMenuItem(mi);
         }
 
         /// <summary>

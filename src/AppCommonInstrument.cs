@@ -218,9 +218,9 @@ namespace CalroVex.AppCommonContainer
             List<ConverterOverride> converters;
             // Embedded resource name; it has to match the assembly's default namespace and the
             // file name exactly.
-            string rd = "CalroVex.AppCommonContainer.ConverterOverrideList.xml";
+            string resourceName = "CalroVex.AppCommonContainer.ConverterOverrideList.xml";
             // The stream is null when no resource with that name is embedded.
-            using (var stream = Assembly.GetExecutingAssembly().GetManifestResourceStream(rd))
+            using (var stream = Assembly.GetExecutingAssembly().GetManifestResourceStream(resourceName))
             {
                 converters = ConverterManager.Instance.GetConverterOderList(stream);
             }
